@@ -1,0 +1,63 @@
+using System;
+using System.Xml;
+using System.IO;
+
+
+namespace MergeByDefect
+{
+    public class CMConfig
+    {
+        public String appPath = "";
+        public String fileName = "";
+
+        public CMConfig(String path)
+        {
+            try
+            {
+                SetPath(path);
+                // read the XML document
+                XmlDocument xmldoc = new XmlDocument();
+                xmldoc.Load(fileName);
+                XmlNode xmlnode = xmldoc.DocumentElement;
+
+                // Selects the address to connect to the CM Server
+                xmlnode = xmlnode.SelectSingleNode("//SCMServerAddress");
+                GlobaVars.scmServer = xmlnode.InnerText;
+                xmlnode = xmlnode.SelectSingleNode("//SCMServerPort");
+                GlobaVars.scmPort = Convert.ToUInt32(xmlnode.InnerText);
+                // Retrieves the User and Password to connect to the server
+                xmlnode = xmlnode.SelectSingleNode("//UserName");
+                GlobaVars.scmUser = xmlnode.InnerText;
+                xmlnode = xmlnode.SelectSingleNode("//Password");
+                GlobaVars.scmPassword = xmlnode.InnerText;
+                // Retrieves the SSCM.exe location
+                xmlnode = xmlnode.SelectSingleNode("//SSCMLocation");
+                GlobaVars.scmLocation = xmlnode.InnerText;
+                // Retrieves the Patch.exe location
+                xmlnode = xmlnode.SelectSingleNode("//PatchLocation");
+                GlobaVars.patchLocation = xmlnode.InnerText;
+                xmlnode = xmlnode.SelectSingleNode("//WorkDir");
+                GlobaVars.workDir = xmlnode.InnerText;
+            }
+            catch (Exception e)
+            {
+                Logger.WriteLine("Error retrieving the Surround SCM server address form the configuration file:\n" + e.Message);
+            }
+        }
+        private void SetPath(String path)
+        {
+            appPath = path;
+            fileName = appPath + "\\CMConfig.xml";
+        }
+        // Checks it the config xml exists
+        public bool Exists()
+        {
+            FileInfo configFile = new FileInfo(fileName);
+            if (configFile.Exists)
+            {
+                return true;
+            }
+            return false;
+        }
+    }
+}

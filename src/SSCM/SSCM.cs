@@ -1,0 +1,57 @@
+using System;
+using System.Diagnostics;
+
+namespace MergeByDefect
+{
+    class SSCM
+    {
+        public void callSSCM(string p_scmCmd)
+        {
+            Process proc = new Process();
+            //Setting the SSCM process
+            proc.StartInfo.UseShellExecute = false;     // sets whether the process created is different than the the current application's process
+            proc.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+            proc.StartInfo.FileName = "\"" + GlobaVars.scmLocation + "\"";
+            // Startup Information for the SSCM command line
+            proc.StartInfo.Arguments = p_scmCmd;
+            proc.StartInfo.RedirectStandardOutput = true;
+            proc.StartInfo.CreateNoWindow = true; // YES - Run unobtrusively
+
+            //finally starting the process
+            bool started=proc.Start();
+            string result;
+            result = proc.StandardOutput.ReadToEnd();
+            proc.WaitForExit();
+            int status = proc.ExitCode;
+            if (result.Contains("error: ") || !started)
+            {
+                Logger.WriteLine("\r\nError: " + result);
+            }
+        }
+
+        // Escapes embedded double quotes so a value stays one quoted argument
+        internal static string EscapeQuotes(string value)
+        {
+            if (value == null)
+            {
+                return "";
+            }
+            return value.Replace("\"", "\\\"");
+        }
+
+        public void getDifferences(int fileVersion)
+        {
+            string sscmCommand = "dr";
+            sscmCommand += " \"" + EscapeQuotes(GlobaVars.scmFile) + "\"";                    // File Name
+            sscmCommand += " -b\"" + EscapeQuotes(GlobaVars.scmSrcBranch) + "\"";             // Src Branch
+            sscmCommand += " -p\"" + EscapeQuotes(GlobaVars.scmRepository) + "\"";            // Repository
+            sscmCommand += " -o\"" + EscapeQuotes(GlobaVars.workDir) + "patch.txt\"";        // results
+            sscmCommand += " -v\"" + fileVersion.ToString() + "\"";
+            sscmCommand += " -y\"" + EscapeQuotes(GlobaVars.scmUser) + ":" + EscapeQuotes(GlobaVars.scmPassword) + "\"";
+            sscmCommand += " -z\"" + EscapeQuotes(GlobaVars.scmServer) + ":" + GlobaVars.scmPort + "\"";
+
+            callSSCM(sscmCommand);
+        } // End of differences
+
+    } // End of class SSCM
+}
