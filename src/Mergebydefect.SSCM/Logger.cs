@@ -12,7 +12,7 @@ namespace MergeByDefect
         public static void SetPath(String path)
         {
             appPath = path;
-            fileName = path + "\\MergeDefect.log";
+            fileName = Path.Combine(path, "MergeDefect.log");
         }
 
         public static void WriteLine(string logLine)

@@ -47,7 +47,7 @@ namespace MergeByDefect
         private void SetPath(String path)
         {
             appPath = path;
-            fileName = appPath + "\\CMConfig.xml";
+            fileName = Path.Combine(appPath, "CMConfig.xml");
         }
         // Checks it the config xml exists
         public bool Exists()

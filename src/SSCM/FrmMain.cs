@@ -27,6 +27,7 @@ namespace MergeByDefect
             // Sets the source file
             txtSrcFile.Text = GlobaVars.scmRepository + "/" + GlobaVars.scmFile;
 
+            Logger.SetPath(Application.StartupPath);
             CMConfig scmConfig = new CMConfig(Application.StartupPath);
             // returns any errors or the Text if the file can be merged
             string fileType;

@@ -23,7 +23,7 @@ namespace MergeByDefect
             proc.EnableRaisingEvents = false;           // this prevents an event to be generated when the process is exited
             proc.StartInfo.UseShellExecute = false;     // sets whether the process created is different than the the current application's process
             proc.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            proc.StartInfo.FileName = "\"" + patchLocation + "\"";
+            proc.StartInfo.FileName = patchLocation;
             proc.StartInfo.Arguments = patchCommand;
             proc.StartInfo.RedirectStandardOutput = true;   // used to read the process output
             proc.StartInfo.RedirectStandardInput = false;

@@ -11,7 +11,7 @@ namespace MergeByDefect
             //Setting the SSCM process
             proc.StartInfo.UseShellExecute = false;     // sets whether the process created is different than the the current application's process
             proc.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            proc.StartInfo.FileName = "\"" + GlobaVars.scmLocation + "\"";
+            proc.StartInfo.FileName = GlobaVars.scmLocation;
             // Startup Information for the SSCM command line
             proc.StartInfo.Arguments = p_scmCmd;
             proc.StartInfo.RedirectStandardOutput = true;
