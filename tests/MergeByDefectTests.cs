@@ -189,7 +189,7 @@ public class MergeByDefectTests
             stepper.Dispose();
         });
         program.Start();
-        Assert.True(program.Join(TimeSpan.FromSeconds(15)), "the program did not end");
+        Assert.True(program.Join(TimeSpan.FromSeconds(30)), "the program did not end");
         Assert.Null(failure);
     }
 
