@@ -51,16 +51,18 @@ public class MergeByDefectTests
     }
 
     [Theory]
-    [InlineData("Main", "hello.c", false, "Configuration file not found!")]
-    [InlineData("Sandbox", "hello.c", true, "The file you have selected does not reside in the selected repository.")]
-    [InlineData("Main", "logo.bmp", true, "This file type can not be merged.")]
-    [InlineData("Release", "hello.c", true, "The selected file does not have any Attach to Defect events!")]
-    public void Start_OnAFileItCanNotMerge_SaysWhyAndEnds(string branch, string file, bool withConfig, string expected)
+    [InlineData("Main", "hello.c", "CMConfig.xml", "Configuration file not found!")]
+    [InlineData("Main", "hello.c", "users", "The file you have selected does not reside in the selected repository.")]
+    [InlineData("Sandbox", "hello.c", null, "The file you have selected does not reside in the selected repository.")]
+    [InlineData("Main", "logo.bmp", null, "This file type can not be merged.")]
+    [InlineData("Release", "hello.c", null, "The selected file does not have any Attach to Defect events!")]
+    public void Start_OnAFileItCanNotMerge_SaysWhyAndEnds(string branch, string file, string away, string expected)
     {
-        string config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CMConfig.xml");
-        if (!withConfig)
+        // the settings beside the program, or the store's users that a connection needs, are moved away for the run
+        string moved = away == null ? null : Path.Combine(away == "users" ? store : AppDomain.CurrentDomain.BaseDirectory, away);
+        if (moved != null)
         {
-            File.Move(config, config + ".away");
+            File.Move(moved, moved + ".away");
         }
         try
         {
@@ -68,9 +70,9 @@ public class MergeByDefectTests
         }
         finally
         {
-            if (!withConfig)
+            if (moved != null)
             {
-                File.Move(config + ".away", config);
+                File.Move(moved + ".away", moved);
             }
         }
         Assert.StartsWith(expected, Assert.Single(messages));

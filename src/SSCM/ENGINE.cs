@@ -26,15 +26,18 @@ namespace MergeByDefect
                 GlobaVars.scmUser,
                 GlobaVars.scmPassword,
                 out context);
-            // Setting the context for the query
-            SetContext(GlobaVars.scmSrcBranch, GlobaVars.scmMainline);
 
             if (result.IsOk())
             {
+                // Setting the context for the query
+                SetContext(GlobaVars.scmSrcBranch, GlobaVars.scmMainline);
                 // Retrieving the file properties
                 SSCMFile file;
                 SSCMResult result2 = SSCMAPI.FileProperties(context, GlobaVars.scmRepository, GlobaVars.scmFile, out file);
-                fileType = file.GetFileType();
+                if (result2.IsOk())
+                {
+                    fileType = file.GetFileType();
+                }
                 // Disconnecting the API
                 SSCMAPI.Disconnect(context);
             }

@@ -101,10 +101,10 @@ namespace Seapine.SurroundSCM.API
     {
         private static readonly SSCMResult Ok = new SSCMResult(null);
 
-        // Always hands out a context; it is connected only when the store holds user:password
+        // Hands out a connected context only when the store holds user:password, else none
         public static SSCMResult Connect(string server, uint port, string user, string password, out SSCMContext context)
         {
-            context = new SSCMContext();
+            context = null;
             string users = Path.Combine(Environment.GetEnvironmentVariable("SSCM_SERVER_DATA") ?? "", "users");
             if (!File.Exists(users))
             {
@@ -114,8 +114,7 @@ namespace Seapine.SurroundSCM.API
             {
                 return new SSCMResult("Invalid user name or password.");
             }
-            context.root = Path.GetDirectoryName(users);
-            context.user = user;
+            context = new SSCMContext { root = Path.GetDirectoryName(users), user = user };
             return Ok;
         }
 
@@ -127,11 +126,12 @@ namespace Seapine.SurroundSCM.API
 
         public static SSCMResult FileProperties(SSCMContext context, string repository, string filename, out SSCMFile file)
         {
-            file = new SSCMFile();
+            file = null;
             string folder;
             SSCMResult result = FindFile(context, repository, filename, out folder);
             if (result.IsOk())
             {
+                file = new SSCMFile();
                 byte[] data = File.ReadAllBytes(Path.Combine(folder, NewestVersion(folder).ToString()));
                 if (Array.IndexOf(data, (byte)0) >= 0)
                 {
