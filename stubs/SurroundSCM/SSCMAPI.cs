@@ -49,7 +49,7 @@ namespace Seapine.SurroundSCM.API
 
     public class SSCMFile
     {
-        internal FileType type = FileType.AutoDetect;
+        internal FileType type;
 
         public FileType GetFileType()
         {
