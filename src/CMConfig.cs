@@ -22,22 +22,22 @@ namespace MergeByDefect
 
                 // Selects the address to connect to the CM Server
                 xmlnode = xmlnode.SelectSingleNode("//SCMServerAddress");
-                GlobaVars.scmServer = xmlnode.InnerText;
+                GlobalVars.scmServer = xmlnode.InnerText;
                 xmlnode = xmlnode.SelectSingleNode("//SCMServerPort");
-                GlobaVars.scmPort = Convert.ToUInt32(xmlnode.InnerText);
+                GlobalVars.scmPort = Convert.ToUInt32(xmlnode.InnerText);
                 // Retrieves the User and Password to connect to the server
                 xmlnode = xmlnode.SelectSingleNode("//UserName");
-                GlobaVars.scmUser = xmlnode.InnerText;
+                GlobalVars.scmUser = xmlnode.InnerText;
                 xmlnode = xmlnode.SelectSingleNode("//Password");
-                GlobaVars.scmPassword = xmlnode.InnerText;
+                GlobalVars.scmPassword = xmlnode.InnerText;
                 // Retrieves the SSCM.exe location
                 xmlnode = xmlnode.SelectSingleNode("//SSCMLocation");
-                GlobaVars.scmLocation = xmlnode.InnerText;
+                GlobalVars.scmLocation = xmlnode.InnerText;
                 // Retrieves the Patch.exe location
                 xmlnode = xmlnode.SelectSingleNode("//PatchLocation");
-                GlobaVars.patchLocation = xmlnode.InnerText;
+                GlobalVars.patchLocation = xmlnode.InnerText;
                 xmlnode = xmlnode.SelectSingleNode("//WorkDir");
-                GlobaVars.workDir = xmlnode.InnerText;
+                GlobalVars.workDir = xmlnode.InnerText;
             }
             catch (Exception e)
             {

@@ -21,19 +21,19 @@ namespace MergeByDefect
             // Conencting to the CM Server
             context = new SSCMContext();
 
-            SSCMResult result = SSCMAPI.Connect(GlobaVars.scmServer,
-                GlobaVars.scmPort,
-                GlobaVars.scmUser,
-                GlobaVars.scmPassword,
+            SSCMResult result = SSCMAPI.Connect(GlobalVars.scmServer,
+                GlobalVars.scmPort,
+                GlobalVars.scmUser,
+                GlobalVars.scmPassword,
                 out context);
 
             if (result.IsOk())
             {
                 // Setting the context for the query
-                SetContext(GlobaVars.scmSrcBranch, GlobaVars.scmMainline);
+                SetContext(GlobalVars.scmSrcBranch, GlobalVars.scmMainline);
                 // Retrieving the file properties
                 SSCMFile file;
-                SSCMResult result2 = SSCMAPI.FileProperties(context, GlobaVars.scmRepository, GlobaVars.scmFile, out file);
+                SSCMResult result2 = SSCMAPI.FileProperties(context, GlobalVars.scmRepository, GlobalVars.scmFile, out file);
                 if (result2.IsOk())
                 {
                     fileType = file.GetFileType();
@@ -53,19 +53,19 @@ namespace MergeByDefect
             {
                 context = new SSCMContext();
 
-                SSCMResult result = SSCMAPI.Connect(GlobaVars.scmServer,
-                    GlobaVars.scmPort,
-                    GlobaVars.scmUser,
-                    GlobaVars.scmPassword,
+                SSCMResult result = SSCMAPI.Connect(GlobalVars.scmServer,
+                    GlobalVars.scmPort,
+                    GlobalVars.scmUser,
+                    GlobalVars.scmPassword,
                     out context);
                 // Setting the context for the History query
-                SetContext(GlobaVars.scmSrcBranch, GlobaVars.scmMainline);
+                SetContext(GlobalVars.scmSrcBranch, GlobalVars.scmMainline);
                 // Checks if the Connection was successful
                 if (result.IsOk())
                 {
                     FileHistoryItem[] fileHistoryItems;
                     // Retrieving only Attach to Defects events (FileNoteUpdated)
-                    result = SSCMAPI.FileHistory(context, GlobaVars.scmRepository, GlobaVars.scmFile, false, false, FileAction.FileNoteUpdated, out fileHistoryItems);
+                    result = SSCMAPI.FileHistory(context, GlobalVars.scmRepository, GlobalVars.scmFile, false, false, FileAction.FileNoteUpdated, out fileHistoryItems);
 
                     for (int i = 0; i < fileHistoryItems.Length; i++)
                     {
@@ -109,7 +109,7 @@ namespace MergeByDefect
         public String Merge(int version)
         {
             // Setting the Local File Path
-            string fileToReceive = GlobaVars.workDir + GlobaVars.scmFile;
+            string fileToReceive = GlobalVars.workDir + GlobalVars.scmFile;
             String outString = "";
 
             // Creating a diff file
@@ -117,18 +117,18 @@ namespace MergeByDefect
             sscm.getDifferences(version);
 
             // Opening SSCM API connection
-            SSCMResult result = SSCMAPI.Connect(GlobaVars.scmServer,
-                GlobaVars.scmPort,
-                GlobaVars.scmUser,
-                GlobaVars.scmPassword,
+            SSCMResult result = SSCMAPI.Connect(GlobalVars.scmServer,
+                GlobalVars.scmPort,
+                GlobalVars.scmUser,
+                GlobalVars.scmPassword,
                 out context);
             if (result.IsOk())
             {
                 // Setting the context for the checkout
-                SetContext(GlobaVars.scmDstBranch, GlobaVars.scmMainline);
+                SetContext(GlobalVars.scmDstBranch, GlobalVars.scmMainline);
                 // Checking out the specific file  (similar to quick checkout in SCM)
                 CheckoutOptions co = new CheckoutOptions();
-                SSCMResult result2 = SSCMAPI.Checkout(context, GlobaVars.scmRepository, GlobaVars.scmFile, GlobaVars.workDir, "Check out by API", co, 0x00000000);
+                SSCMResult result2 = SSCMAPI.Checkout(context, GlobalVars.scmRepository, GlobalVars.scmFile, GlobalVars.workDir, "Check out by API", co, 0x00000000);
                 if (result2.IsOk())
                 {
                     // Applying the file received versus the diff file
@@ -138,7 +138,7 @@ namespace MergeByDefect
                     {
                         // Setting the options for the Checkin
                         CheckinOptions ci = new CheckinOptions();
-                        SSCMResult result3 = SSCMAPI.Checkin(context, GlobaVars.scmRepository, fileToReceive, "Check in made by MergeByDefect app", ci, 0x00000000);
+                        SSCMResult result3 = SSCMAPI.Checkin(context, GlobalVars.scmRepository, fileToReceive, "Check in made by MergeByDefect app", ci, 0x00000000);
                         if (result3.IsOk())
                         {
                             MessageBox.Show("Merged File Checked in.\nReview the file to ensure proper merging", "MergeByDefect");
@@ -153,7 +153,7 @@ namespace MergeByDefect
                     {
                         // Undo the check out
                         MessageBox.Show("Merge Failed, undoing checkout.\nError Reported:\n" + mergeOut, "MergeByDefect");
-                        SSCMAPI.UndoCheckout(context, GlobaVars.scmRepository, GlobaVars.scmFile);
+                        SSCMAPI.UndoCheckout(context, GlobalVars.scmRepository, GlobalVars.scmFile);
                     } // End of Check in 
                 }
                 else

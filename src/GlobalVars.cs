@@ -1,6 +1,6 @@
 namespace MergeByDefect
 {
-    public class GlobaVars
+    public class GlobalVars
     {
         public static string scmMainline;
         public static string scmSrcBranch;

@@ -10,8 +10,8 @@ namespace MergeByDefect
 
         public Patch()
         {
-            patchLocation = GlobaVars.patchLocation;
-            workDir = GlobaVars.workDir;
+            patchLocation = GlobalVars.patchLocation;
+            workDir = GlobalVars.workDir;
         }
         // This method will call the Patch.exe respecting the parameters received
         public string CallPatch(string patchCommand)

@@ -11,7 +11,7 @@ namespace MergeByDefect
             //Setting the SSCM process
             proc.StartInfo.UseShellExecute = false;     // sets whether the process created is different than the the current application's process
             proc.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            proc.StartInfo.FileName = GlobaVars.scmLocation;
+            proc.StartInfo.FileName = GlobalVars.scmLocation;
             // Startup Information for the SSCM command line
             proc.StartInfo.Arguments = p_scmCmd;
             proc.StartInfo.RedirectStandardOutput = true;
@@ -42,13 +42,13 @@ namespace MergeByDefect
         public void getDifferences(int fileVersion)
         {
             string sscmCommand = "dr";
-            sscmCommand += " \"" + EscapeQuotes(GlobaVars.scmFile) + "\"";                    // File Name
-            sscmCommand += " -b\"" + EscapeQuotes(GlobaVars.scmSrcBranch) + "\"";             // Src Branch
-            sscmCommand += " -p\"" + EscapeQuotes(GlobaVars.scmRepository) + "\"";            // Repository
-            sscmCommand += " -o\"" + EscapeQuotes(GlobaVars.workDir) + "patch.txt\"";        // results
+            sscmCommand += " \"" + EscapeQuotes(GlobalVars.scmFile) + "\"";                    // File Name
+            sscmCommand += " -b\"" + EscapeQuotes(GlobalVars.scmSrcBranch) + "\"";             // Src Branch
+            sscmCommand += " -p\"" + EscapeQuotes(GlobalVars.scmRepository) + "\"";            // Repository
+            sscmCommand += " -o\"" + EscapeQuotes(GlobalVars.workDir) + "patch.txt\"";        // results
             sscmCommand += " -v\"" + fileVersion.ToString() + "\"";
-            sscmCommand += " -y\"" + EscapeQuotes(GlobaVars.scmUser) + ":" + EscapeQuotes(GlobaVars.scmPassword) + "\"";
-            sscmCommand += " -z\"" + EscapeQuotes(GlobaVars.scmServer) + ":" + GlobaVars.scmPort + "\"";
+            sscmCommand += " -y\"" + EscapeQuotes(GlobalVars.scmUser) + ":" + EscapeQuotes(GlobalVars.scmPassword) + "\"";
+            sscmCommand += " -z\"" + EscapeQuotes(GlobalVars.scmServer) + ":" + GlobalVars.scmPort + "\"";
 
             callSSCM(sscmCommand);
         } // End of differences

@@ -92,12 +92,12 @@ namespace MergeByDefect
             context = new SSCMContext();
             try
             {
-                SSCMResult result = SSCMAPI.Connect(GlobaVars.scmServer, GlobaVars.scmPort,
-                    GlobaVars.scmUser, GlobaVars.scmPassword, out context);
+                SSCMResult result = SSCMAPI.Connect(GlobalVars.scmServer, GlobalVars.scmPort,
+                    GlobalVars.scmUser, GlobalVars.scmPassword, out context);
 
                 if (result.IsOk())
                 {
-                    mainline = GlobaVars.scmMainline;
+                    mainline = GlobalVars.scmMainline;
                     context.SetMainline(mainline);
                     context.SetBranch(mainline);
                     TreeNode branch = null;

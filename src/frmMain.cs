@@ -17,15 +17,15 @@ namespace MergeByDefect
         private void frmMain_Load(object sender, EventArgs e)
         {
             // Returns Environment variables
-            GlobaVars.scmMainline = Environment.GetEnvironmentVariable("SSCM_MAINLINE");
-            GlobaVars.scmSrcBranch = Environment.GetEnvironmentVariable("SSCM_BRANCH");
-            GlobaVars.scmRepository = Environment.GetEnvironmentVariable("SSCM_REPOSITORY");
-            GlobaVars.scmFile = Environment.GetEnvironmentVariable("SSCM_FILE");
+            GlobalVars.scmMainline = Environment.GetEnvironmentVariable("SSCM_MAINLINE");
+            GlobalVars.scmSrcBranch = Environment.GetEnvironmentVariable("SSCM_BRANCH");
+            GlobalVars.scmRepository = Environment.GetEnvironmentVariable("SSCM_REPOSITORY");
+            GlobalVars.scmFile = Environment.GetEnvironmentVariable("SSCM_FILE");
 
             // Sets the source branch
-            txtSrcBranch.Text = GlobaVars.scmSrcBranch;
+            txtSrcBranch.Text = GlobalVars.scmSrcBranch;
             // Sets the source file
-            txtSrcFile.Text = GlobaVars.scmRepository + "/" + GlobaVars.scmFile;
+            txtSrcFile.Text = GlobalVars.scmRepository + "/" + GlobalVars.scmFile;
 
             Logger.SetPath(Application.StartupPath);
             CMConfig scmConfig = new CMConfig(Application.StartupPath);
@@ -110,7 +110,7 @@ namespace MergeByDefect
             outString = cmbDefectNums.Text;
 
             // Storing the destination branch
-            GlobaVars.scmDstBranch = txtDstBranch.Text;
+            GlobalVars.scmDstBranch = txtDstBranch.Text;
 
             int versionNumber = 0;
             try

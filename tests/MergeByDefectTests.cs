@@ -20,7 +20,7 @@ public class MergeByDefectTests
     {
         Environment.SetEnvironmentVariable("PATH", Path.Combine(Root, "stubs") + ":" + Environment.GetEnvironmentVariable("PATH"));
         new CMConfig(AppDomain.CurrentDomain.BaseDirectory);
-        Directory.CreateDirectory(GlobaVars.workDir);
+        Directory.CreateDirectory(GlobalVars.workDir);
     }
 
     public MergeByDefectTests()
