@@ -72,7 +72,7 @@ namespace MergeByDefect
             main = mainForm;
         }
 
-        private void setImageLIst()
+        private void SetImageList()
         {
             try
             {
@@ -114,7 +114,7 @@ namespace MergeByDefect
                     //Disconnect
                     SSCMAPI.Disconnect(context);
 
-                    setImageLIst();
+                    SetImageList();
                     this.tvBranches.ImageList = newImageList;
                     this.tvBranches.ImageIndex = 0;
                 }
