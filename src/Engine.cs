@@ -19,8 +19,6 @@ namespace MergeByDefect
         {
             FileType fileType = FileType.AutoDetect;
             // Conencting to the CM Server
-            context = new SSCMContext();
-
             SSCMResult result = SSCMAPI.Connect(GlobalVars.scmServer,
                 GlobalVars.scmPort,
                 GlobalVars.scmUser,
@@ -51,8 +49,6 @@ namespace MergeByDefect
             ArrayList defectList = new ArrayList();
             try
             {
-                context = new SSCMContext();
-
                 SSCMResult result = SSCMAPI.Connect(GlobalVars.scmServer,
                     GlobalVars.scmPort,
                     GlobalVars.scmUser,

@@ -29,8 +29,7 @@ namespace MergeByDefect
             proc.StartInfo.RedirectStandardInput = false;
             //finally starting the process
             bool started = proc.Start();
-            string result;
-            result = proc.StandardOutput.ReadToEnd();
+            string result = proc.StandardOutput.ReadToEnd();
 
             if (result.Contains("patch detected"))
             {

@@ -19,10 +19,8 @@ namespace MergeByDefect
 
             //finally starting the process
             bool started=proc.Start();
-            string result;
-            result = proc.StandardOutput.ReadToEnd();
+            string result = proc.StandardOutput.ReadToEnd();
             proc.WaitForExit();
-            int status = proc.ExitCode;
             if (result.Contains("error: ") || !started)
             {
                 Logger.WriteLine("\r\nError: " + result);

@@ -139,7 +139,7 @@ namespace MergeByDefect
                 alBranches.Add(mBranch);
             }
 
-            SSCMBranch[] branches = new SSCMBranch[0];
+            SSCMBranch[] branches;
             context.SetBranch(curBranch);
 
             SSCMResult result = SSCMAPI.GetBranches(context, false, out branches);
@@ -162,7 +162,6 @@ namespace MergeByDefect
             {
                 if (branches[i].GetType() == SSCMBranchType.Normal)
                 {
-                    childBranches[j] = new SSCMBranch();
                     childBranches[j] = branches[i];
                     j++;
                 }
